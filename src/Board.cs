@@ -52,6 +52,7 @@ public class Board : MonoBehaviour
     public void Start()
     {
         UIFather = GameObject.Find("UICanvas");
+        deadWife = GameObject.Find("deadWife");
         // Loads the level on first use when LevelLoader has no rules yet.
         if (LevelLoader.instance.operateList.Count == 0)
         {
@@ -182,7 +183,6 @@ public class Board : MonoBehaviour
     {
         //销毁一米老婆
         yield return new WaitForSeconds(0.5f);
-        // deadWife is never assigned in this code, so it must be set before this runs.
         Vector3 wifePosition = deadWife.transform.position;
         deadWife.SetActive(false);
         // The Resources path comes from Config, for example "people/wife".
