@@ -103,8 +103,8 @@ public class AnimationManager : MonoBehaviour
             evt2Door.time = anim2.length;
             evt2Door.stringParameter = "LoopUpper";
             evt2Door.functionName = "AnimationComplete";
-            // AddEvent changes the shared clip asset, so every run adds one more event to it.
-            ak.clip.AddEvent(evt2Door);
+            // Sets the clip's events rather than adding, so a second run doesn't fire the event twice.
+            ak.clip.events = new AnimationEvent[] { evt2Door };
             ak.Play();
 
         }
@@ -117,7 +117,7 @@ public class AnimationManager : MonoBehaviour
             evt31up.time = anim3.length;
             evt31up.stringParameter = "Loop";
             evt31up.functionName = "AnimationComplete";
-            anim3.AddEvent(evt31up);
+            anim3.events = new AnimationEvent[] { evt31up };
             an3.clip = anim3;
             an3.Play();
         }
@@ -131,7 +131,7 @@ public class AnimationManager : MonoBehaviour
             // No branch handles this parameter, so the chain stops after this clip.
             evt32up.stringParameter = "无限刷油管结束";
             evt32up.functionName = "AnimationComplete";
-            anim32up.clip.AddEvent(evt32up);
+            anim32up.clip.events = new AnimationEvent[] { evt32up };
             anim32up.Play();
         }
 

@@ -30,8 +30,8 @@ public class AnimationTime : MonoBehaviour
             AnimationEvent clipEnd = new AnimationEvent();
             clipEnd.time = clip.length;
             clipEnd.functionName = "OnAnimationComplete";
-            // Adds an end event to the shared clip, calling OnAnimationComplete on this object.
-            clip.AddEvent(clipEnd);
+            // Sets the shared clip's end event, calling OnAnimationComplete on this object.
+            clip.events = new AnimationEvent[] { clipEnd };
             anim.clip = clip;
             anim.Play();
             isRun = true;

@@ -57,8 +57,8 @@ public abstract class ObjectAnimation
 
         evt.functionName = "AnimationComplete";
 
-        // AddEvent changes the clip asset, so reusing a clip piles up duplicate events.
-        animationClip.AddEvent(evt);
+        // Sets the clip's events rather than adding, so reusing a clip doesn't pile up duplicates.
+        animationClip.events = new AnimationEvent[] { evt };
         OnEnter();
 
 

@@ -225,14 +225,7 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length;
-        List<AnimationEvent> eventList = new List<AnimationEvent>();
-        public AnimationEvent[] events => eventList.ToArray();
-
-        // Keeps the events in time order.
-        public void AddEvent(AnimationEvent evt)
-        {
-            eventList.Insert(eventList.FindLastIndex(e => e.time <= evt.time) + 1, evt);
-        }
+        public AnimationEvent[] events = new AnimationEvent[0];
     }
 
     public class Animation : Component
