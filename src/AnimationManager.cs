@@ -9,8 +9,8 @@ using Panda;
 public class AnimationManager : MonoBehaviour
 {
 
-    private System.Collections.Generic.Queue<ObjectAnimation> animations = new Queue<ObjectAnimation>();
-    public System.Collections.Generic.Queue<ObjectAnimation> Animations
+    private Queue<ObjectAnimation> animations = new Queue<ObjectAnimation>();
+    public Queue<ObjectAnimation> Animations
     {
         get
         {
@@ -96,43 +96,43 @@ public class AnimationManager : MonoBehaviour
         if (funcPara == "OpenDoor")
         {
             Debug.Log("进入开门动画");
-            Animation ak = GameObject.Find("SpritesParent").GetComponent<Animation>();
+            Animation spritesAnimation = GameObject.Find("SpritesParent").GetComponent<Animation>();
 
-            ak.clip = anim2;
-            AnimationEvent evt2Door = new AnimationEvent();
-            evt2Door.time = anim2.length;
-            evt2Door.stringParameter = "LoopUpper";
-            evt2Door.functionName = "AnimationComplete";
+            spritesAnimation.clip = anim2;
+            AnimationEvent evt = new AnimationEvent();
+            evt.time = anim2.length;
+            evt.stringParameter = "LoopUpper";
+            evt.functionName = "AnimationComplete";
             // Sets the clip's events rather than adding, so a second run doesn't fire the event twice.
-            ak.clip.events = new AnimationEvent[] { evt2Door };
-            ak.Play();
+            spritesAnimation.clip.events = new AnimationEvent[] { evt };
+            spritesAnimation.Play();
 
         }
         else if (funcPara == "LoopUpper")
         {
             Debug.Log("进入拉近动画");
             // The camera pull-in plays on the ViewFollow object, not on SpritesParent.
-            Animation an3 = Singleton<ViewFollow>.Instance.GetComponent<Animation>();
-            AnimationEvent evt31up = new AnimationEvent();
-            evt31up.time = anim3.length;
-            evt31up.stringParameter = "Loop";
-            evt31up.functionName = "AnimationComplete";
-            anim3.events = new AnimationEvent[] { evt31up };
-            an3.clip = anim3;
-            an3.Play();
+            Animation cameraAnimation = Singleton<ViewFollow>.Instance.GetComponent<Animation>();
+            AnimationEvent evt = new AnimationEvent();
+            evt.time = anim3.length;
+            evt.stringParameter = "Loop";
+            evt.functionName = "AnimationComplete";
+            anim3.events = new AnimationEvent[] { evt };
+            cameraAnimation.clip = anim3;
+            cameraAnimation.Play();
         }
         else if (funcPara == "Loop")
         {
             Debug.Log("开启刷油管动画");
-            Animation anim32up = GameObject.Find("SpritesParent").GetComponent<Animation>();
-            anim32up.clip = anim4;
-            AnimationEvent evt32up = new AnimationEvent();
-            evt32up.time = anim4.length;
+            Animation spritesAnimation = GameObject.Find("SpritesParent").GetComponent<Animation>();
+            spritesAnimation.clip = anim4;
+            AnimationEvent evt = new AnimationEvent();
+            evt.time = anim4.length;
             // No branch handles this parameter, so the chain stops after this clip.
-            evt32up.stringParameter = "无限刷油管结束";
-            evt32up.functionName = "AnimationComplete";
-            anim32up.clip.events = new AnimationEvent[] { evt32up };
-            anim32up.Play();
+            evt.stringParameter = "无限刷油管结束";
+            evt.functionName = "AnimationComplete";
+            spritesAnimation.clip.events = new AnimationEvent[] { evt };
+            spritesAnimation.Play();
         }
 
     }
