@@ -108,13 +108,13 @@ public class Board : MonoBehaviour
         // takes one step.
         if (operateList.Count > 0)
         {
-            Dictionary<string, bool> i = operateList[0];
-            print(string.Format(" the value can Operate Dic is : {0}", i));
-            if (i.ContainsKey(name))
+            Dictionary<string, bool> operateDic = operateList[0];
+            print(string.Format(" the value can Operate Dic is : {0}", operateDic));
+            if (operateDic.ContainsKey(name))
             {
                 // A key mapped to false still gets used up and returns true; it starts the fail
                 // popup and sets rightOperate false.
-                if (!i[name])
+                if (!operateDic[name])
                 {
                     StartFailFinish();
                     rightOperate = false;
@@ -156,11 +156,11 @@ public class Board : MonoBehaviour
     {
         // Two lists read as parallel columns: hit and hitted at the same index make a valid pair.
         // Index 1 must exist.
-        List<string> list1 = itemHitItemList[0];
-        List<string> list2 = itemHitItemList[1];
-        for (int i = 0; i < list1.Count; i++)
+        List<string> hitList = itemHitItemList[0];
+        List<string> hittedList = itemHitItemList[1];
+        for (int i = 0; i < hitList.Count; i++)
         {
-            if (list1[i] == hit && list2[i] == hitted)
+            if (hitList[i] == hit && hittedList[i] == hitted)
             {
                 return true;
             }

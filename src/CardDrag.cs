@@ -52,9 +52,9 @@ public class CardDrag : MonoBehaviour, IDragHandler, IPointerUpHandler, IPointer
     {
         transform.localScale = new Vector3(1, 1, 1);
 
-        Vector3 ss = (Camera.main.ScreenToWorldPoint(Input.mousePosition));  //unity 屏幕坐标转化为世界坐标 
+        Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);  //unity 屏幕坐标转化为世界坐标 
         // Casts along +z from the pointer in world space to find the frame under it.
-        RaycastHit2D hit = Physics2D.Raycast(new Vector3(ss.x, ss.y, 0), new Vector3(0, 0, 1));
+        RaycastHit2D hit = Physics2D.Raycast(new Vector3(worldPoint.x, worldPoint.y, 0), new Vector3(0, 0, 1));
         //射线检查碰撞的物体
         if (hit.collider != null)
         {
@@ -80,8 +80,8 @@ public class CardDrag : MonoBehaviour, IDragHandler, IPointerUpHandler, IPointer
 
     public void OnDrag(PointerEventData eventData)
     {
-        Vector3 ss = (Camera.main.ScreenToWorldPoint(Input.mousePosition));  //unity 屏幕坐标转化为世界坐标 
-        transform.position = new Vector3(ss.x, ss.y, 0);
+        Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);  //unity 屏幕坐标转化为世界坐标 
+        transform.position = new Vector3(worldPoint.x, worldPoint.y, 0);
         // Sets local z to 0 so the card stays on its parent's plane.
         transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, 0);       //运动不算z坐标
     }
