@@ -18,7 +18,7 @@ public class CameraAnimationTrigger : AnimationTrigger
             AnimationManager am = Singleton<ViewFollow>.Instance.transform.GetComponent<AnimationManager>();
             
             Debug.Log("载入抬起动画");
-            Singleton<ViewFollow>.Instance.transform.GetComponent<AnimationManager>().Enqueue(new LiftAnimation(am, AnimationClip));
+            am.Enqueue(new LiftAnimation(am, AnimationClip));
 
             // Single triggers queue once; other types queue each time this is called.
             if (TT == TriggerType.Single)
