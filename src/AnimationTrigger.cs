@@ -23,10 +23,10 @@ public abstract class AnimationTrigger : MonoBehaviour
     {
         // Only runs once, at Start; later enter and exit events change canTrigger but queue
         // nothing.
-        ChackTrigger();
+        CheckTrigger();
     }
 
-    private void ChackTrigger()
+    private void CheckTrigger()
     {
         if (canTrigger)
         {

@@ -195,7 +195,7 @@ public class Board : MonoBehaviour
         yield return new WaitForSeconds(3);
 
         //图片章节内容
-        GameObject popup = Instantiate(Resources.Load(Config.VictroyPopup())) as GameObject;
+        GameObject popup = Instantiate(Resources.Load(Config.VictoryPopup())) as GameObject;
         // SetParent with false keeps the popup's UI layout instead of its world position.
         popup.transform.SetParent(UIFather.transform, false);
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 //存储配置类
-//存储配置类
 public class Config : MonoBehaviour
 {
     #region--弹窗资源
@@ -11,10 +10,7 @@ public class Config : MonoBehaviour
         return "popup/GetItemPopup";
     }
 
-    /// <summary>
-    /// The method name is spelled differently from its path; callers use this name.
-    /// </summary>
-    public static string VictroyPopup()
+    public static string VictoryPopup()
     {
         return "popup/VictoryPopup";
     }

@@ -9,13 +9,13 @@ using UnityEngine;
 public class TextAnimation : MonoBehaviour
 {
     private TextMesh textMesh;
-    private string contant;
+    private string content;
     private int index = 0;
     public float fixedTime;
     public float runTime;
     private float time = 0;
 
-    IEnumerator thirdSecondsQuit()
+    IEnumerator thirtySecondsQuit()
     {
         // Scaled time, so a timeScale of 0 delays the quit.
         yield return new WaitForSeconds(30); // waits 30 seconds
@@ -29,9 +29,9 @@ public class TextAnimation : MonoBehaviour
     {
         textMesh = GetComponent<TextMesh>();
         // The text set in the editor is kept and cleared, then revealed step by step.
-        contant = textMesh.text;
+        content = textMesh.text;
         textMesh.text = string.Empty;
-        StartCoroutine(thirdSecondsQuit()); // 开启
+        StartCoroutine(thirtySecondsQuit()); // 开启
     }
     //每一帧
     void Update()
@@ -47,16 +47,16 @@ public class TextAnimation : MonoBehaviour
             return;
         }
         string tmpStr = textMesh.text;
-        if (index < contant.Length)
+        if (index < content.Length)
         {
             // Substring(0, index) begins empty, so the full text shows only when index reaches
             // Length, one step after the last character.
-            tmpStr = contant.Substring(0, index);
+            tmpStr = content.Substring(0, index);
             index++;
         }
         else
         {
-            tmpStr = contant;
+            tmpStr = content;
         }
         textMesh.text = tmpStr;
         time = 0;
